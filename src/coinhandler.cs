@@ -23,7 +23,8 @@ public class coinhandler : MonoBehaviour
 
     public bool loadad;
     public bool showPromoAd;
-    public bool promoButOn = true;
+    // The promo buttons are on while no promo ad is pending.
+    public bool promoButOn => !showPromoAd && !PromoAdShown;
     public bool PromoAdShown;
     private int adcounter;
 
@@ -52,8 +53,6 @@ public class coinhandler : MonoBehaviour
 
     void Update()
     {
-        promoButOn = !showPromoAd && !PromoAdShown;
-
         if (loadad)
         {
             Advertisement.Show("video");
