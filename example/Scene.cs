@@ -105,7 +105,6 @@ public class Scene
         };
 
         extras = Child(shopholder, "extras").AddComponent<ExtraHandler>();
-        extras.coinhandler = coins;
         extras.button = Prefab<ExtraScript>("Extra", "name", "description");
         extras.extras = new[]
         {
@@ -114,7 +113,6 @@ public class Scene
         };
 
         randoms = Child(shopholder, "randoms").AddComponent<RandomHandler>();
-        randoms.coinhandler = coins;
         randoms.button = Prefab<RandomScript>("Random", "name", "description");
         randoms.randoms = new[]
         {
@@ -194,7 +192,7 @@ public class Scene
 
     static UpgradeHandler.Upgrade Upgrade(string name, double cost, string gaintype, string description)
     {
-        return new UpgradeHandler.Upgrade { name = name, image = new Sprite { name = name }, cost = cost, coststart = cost, gain = 1, gaintype = gaintype, description = description };
+        return new UpgradeHandler.Upgrade { name = name, image = new Sprite { name = name }, cost = cost, coststart = cost, gaintype = gaintype, description = description };
     }
 
     static IEnumerable<GameObject> Walk(GameObject gameObject)
