@@ -17,5 +17,7 @@ public class NoServerFoundException : Exception
 		: base(message, inner)
 	{ }
 
-	protected NoServerFoundException(SerializationInfo info, StreamingContext context) { }
+	protected NoServerFoundException(SerializationInfo info, StreamingContext context)
+		: base(info, context)
+	{ }
 }

@@ -230,9 +230,8 @@ public class UpgradeHandler : MonoBehaviour {
 
             //increasing upgrade cost
             double start = bought.coststart;
-            double money = start * Mathf.Pow(2.4f, bought.count - 1);
-            // The cast to float limits precision, and very large costs can overflow to infinity.
-            money = Mathf.Pow((float)money, 1.3f);
+            double money = start * System.Math.Pow(2.4, bought.count - 1);
+            money = System.Math.Pow(money, 1.3);
             bought.cost = money;
 
             UpdateUpgrade();
