@@ -39,7 +39,7 @@ public class RandomHandler : MonoBehaviour {
         foreach (Random thisItem in randoms)
             {
 
-            GameObject newButton = Instantiate(button) as GameObject;
+            GameObject newButton = Instantiate(button);
             buttonRandoms[counter] = newButton;
             RandomScript tempScript = newButton.GetComponent<RandomScript>();
 

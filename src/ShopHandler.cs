@@ -39,7 +39,7 @@ public class ShopHandler : MonoBehaviour {
         foreach (Item thisItem in shopitems)
             {
 
-            GameObject newButton = Instantiate(button) as GameObject;
+            GameObject newButton = Instantiate(button);
             buttonItems[counter] = newButton;
             ItemScript tempScript = newButton.GetComponent<ItemScript>();
 

@@ -40,7 +40,7 @@ public class UpgradeHandler : MonoBehaviour {
         foreach (Upgrade thisItem in upgrades)
             {
 
-            GameObject newButton = Instantiate(buttonupgrade) as GameObject;
+            GameObject newButton = Instantiate(buttonupgrade);
             buttonUpgrades[counter] = newButton;
             UpgradeScript tempScript = newButton.GetComponent<UpgradeScript>();
 
