@@ -51,11 +51,9 @@ public class PromoHandler : MonoBehaviour
            buttonScript.icon.sprite = eachpromo.image;
            buttonScript.timesused.text = "Used " + eachpromo.timesused.ToString() + " times";
 
-           float promolength = promos.Length/2;
-           promolength = 25;
+           float offset = 25;
 
-           transform.localPosition = new Vector3(0f, promolength, 0f);
-           transform.localPosition = new Vector3(0f, promolength, 0f);
+           transform.localPosition = new Vector3(0f, offset, 0f);
 
            buttonScript.thisButton.transform.localScale = new Vector3(1,1,1);
            // Each listener captures its own promo instead of sharing one loop variable.

@@ -47,13 +47,10 @@ public class RandomHandler : MonoBehaviour {
             tempScript.name.text = thisItem.name;
             tempScript.description.text = thisItem.description;
             tempScript.icon.sprite = thisItem.image;
-            float offset = 0;
-
-            offset = 25;
+            float offset = 25;
 
             // Moves this handler's own transform, not the new button, to y = 25 on every pass; the
             // result is the same after any number of entries.
-            transform.localPosition = new Vector3(0, offset, 0);
             transform.localPosition = new Vector3(0, offset, 0);
             tempScript.thisButton.transform.localScale = new Vector3(1, 1, 1);
 
