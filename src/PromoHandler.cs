@@ -120,13 +120,11 @@ public class PromoHandler : MonoBehaviour
     {
        // Random.Range on ints excludes the upper bound, so with cps 5 the reward is 1005 to 5999.
        // Below 1 cps both bounds are 0 and the reward is exactly 1000.
-       int CoinsReward = 1000 + Random.Range((int)(coinhandler.cps), (int)(1000 * coinhandler.cps));
-       return CoinsReward;
+       return 1000 + Random.Range((int)(coinhandler.cps), (int)(1000 * coinhandler.cps));
     }
     int CalculateCoinsRewardClicks()
     {
-       int CoinsReward = 1000 + Random.Range((int)(coinhandler.cperclick), (int)(1000 * coinhandler.cperclick));
-       return CoinsReward;
+       return 1000 + Random.Range((int)(coinhandler.cperclick), (int)(1000 * coinhandler.cperclick));
     }
 
     void Update()

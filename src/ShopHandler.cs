@@ -92,9 +92,7 @@ public class ShopHandler : MonoBehaviour {
             bought.count++;
 
             // Cost grows by 1.8x and is floored, e.g. 100 becomes 180, then 324, then 583.
-            double costhelper = bought.cost * 1.8;
-
-            bought.cost = System.Math.Floor(costhelper);
+            bought.cost = System.Math.Floor(bought.cost * 1.8);
 
             UpdateItem();
             // Count and cost are saved under keys built from the item name, so two items with the

@@ -229,10 +229,9 @@ public class UpgradeHandler : MonoBehaviour {
 
 
             //increasing upgrade cost
-            double start = bought.coststart;
-            double money = start * System.Math.Pow(2.4, bought.count - 1);
-            money = System.Math.Pow(money, 1.3);
-            bought.cost = money;
+            double cost = bought.coststart * System.Math.Pow(2.4, bought.count - 1);
+            cost = System.Math.Pow(cost, 1.3);
+            bought.cost = cost;
 
             UpdateUpgrade();
             PlayerPrefs.SetInt(bought.name + "Count", bought.count);

@@ -412,12 +412,11 @@ public class pepeHandler : MonoBehaviour
     }
     public void updateCoinPrice()
     {
-        double a = startingLevelCoinPrice;
         // price = (base * 2.1^(level-1))^1.3. With base 100 that is about 398 at level 1 and about
         // 1044 at level 2. It runs in float, so large levels are rounded to float precision.
-        double b = a * Mathf.Pow(2.1f, pepeLevel-1);
-        b = Mathf.Pow((float) b, 1.3f);
-        nextPepeLevelCoinPrice = b;
+        double price = startingLevelCoinPrice * Mathf.Pow(2.1f, pepeLevel-1);
+        price = Mathf.Pow((float) price, 1.3f);
+        nextPepeLevelCoinPrice = price;
     }
     public void buyNextLevelGems()
     {
