@@ -162,14 +162,14 @@ public class ShopHandler : MonoBehaviour {
     /// </summary>
     public int countitems()
         {
-        int k = 0;
+        int total = 0;
 
         foreach (ShopHandler.Item element in shopitems)
             {
-            k = k + element.count;
+            total = total + element.count;
             }
 
-        if (k >= 100 && coinhandler.ach_3 == 0)
+        if (total >= 100 && coinhandler.ach_3 == 0)
             {
 
             Social.ReportProgress("ACHIEVEMENT_ID_3", 100.0f, (bool success) => {
@@ -178,7 +178,7 @@ public class ShopHandler : MonoBehaviour {
 
             });
             }
-        if (k >= 200 && coinhandler.ach_4 == 0)
+        if (total >= 200 && coinhandler.ach_4 == 0)
             {
 
             Social.ReportProgress("ACHIEVEMENT_ID_4", 100.0f, (bool success) => {
@@ -190,7 +190,7 @@ public class ShopHandler : MonoBehaviour {
 
 
 
-        return k;
+        return total;
         }
 
 

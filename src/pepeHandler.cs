@@ -220,9 +220,9 @@ public class pepeHandler : MonoBehaviour
     /// <summary>
     /// Values outside 1-19 fall to the default name.
     /// </summary>
-    public string SwitchPepeName(int a)
+    public string SwitchPepeName(int level)
     {
-        switch(a)
+        switch(level)
         {
             case 1:
                 pepeName = "SMUG FROG PEPE";
@@ -323,9 +323,9 @@ public class pepeHandler : MonoBehaviour
         }
     }
 
-    public string SwitchEffectString(int a)
+    public string SwitchEffectString(int level)
     {
-        switch(a)
+        switch(level)
         {
             case 1:
                 effectString = "+2 CPC";
